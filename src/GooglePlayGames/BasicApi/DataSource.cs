@@ -1,0 +1,10 @@
+namespace GooglePlayGames.BasicApi
+{
+    /// <summary>
+    /// Chooses whether reads may use cached data or must use the network.
+    /// </summary>
+    public enum DataSource
+    {
+        ReadCacheOrNetwork, ReadNetworkOnly
+    }
+}

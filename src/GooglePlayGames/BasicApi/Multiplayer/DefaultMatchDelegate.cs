@@ -1,0 +1,7 @@
+namespace GooglePlayGames.BasicApi.Multiplayer
+{
+    /// <summary>
+    /// Called with a turn-based match and whether to launch it automatically.
+    /// </summary>
+    public delegate void MatchDelegate(TurnBasedMatch match, bool shouldAutoLaunch);
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using AppodealAds.Unity.Api;
+
+public class PreloadAd : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () 
+	{
+        string appKey = "YOUR_APPODEAL_APP_KEY";
+        // Disable yandex network
+        Appodeal.disableLocationPermissionCheck();
+        Appodeal.disableNetwork("yandex");
+		Appodeal.initialize(appKey, 128);
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		// On Android, Escape is the back button.
+		if(Input.GetKeyDown(KeyCode.Escape))
+		{
+			Application.Quit();
+		}
+	}
+}
