@@ -4,12 +4,10 @@ using GooglePlayGames.Native;
 
 namespace GooglePlayGames
 {
+    using GooglePlayGames.BasicApi;
     using GooglePlayGames.BasicApi.Events;
     using GooglePlayGames.BasicApi.Multiplayer;
     using GooglePlayGames.BasicApi.Nearby;
-    using GooglePlayGames.BasicApi.SavedGame;
-    using GooglePlayGames.BasicApi.Video;
-    using GooglePlayGames.OurUtils;
 
     using UnityEngine;
 
