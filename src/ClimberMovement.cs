@@ -46,6 +46,7 @@ public class ClimberMovement : MonoBehaviour, IRewardedVideoAdListener										
 		anim = GetComponent<Animator>();
 		rig = GetComponent<Rigidbody2D>();
 		isCollided = true;
+		PlayerPrefs.SetInt("TempJumps", 0);
 		// Marks the best height from earlier runs.
 		if (PlayerPrefs.GetFloat("HighestClimb") > 0) { Instantiate(score, new Vector3(0f, PlayerPrefs.GetFloat("HighestClimb"), 0f), Quaternion.identity); }
 		// Random start offset for the danger line, up to 2 units.
@@ -272,6 +273,7 @@ public class ClimberMovement : MonoBehaviour, IRewardedVideoAdListener										
 			// Climb keeps the highest point of this run, not the current height.
 			if (climb < transform.position.y) {
 				climb = transform.position.y;
+				PlayerPrefs.SetFloat("TempClimb", climb);
 			}
 			if (isCollided) {
 				if (Input.GetMouseButtonDown (0)) {
@@ -285,6 +287,7 @@ public class ClimberMovement : MonoBehaviour, IRewardedVideoAdListener										
 	void Jump() {																												// Отталкиваемся от камня и взлетаем
 		arrowSprite.transform.parent.gameObject.SetActive(false);
 		PlayerPrefs.SetInt("JumpsCount", PlayerPrefs.GetInt("JumpsCount") + 1);
+		PlayerPrefs.SetInt("TempJumps", PlayerPrefs.GetInt("TempJumps") + 1);
 		AudioSource.PlayClipAtPoint((AudioClip)Jsfx[Random.Range(0, Jsfx.Length)], Camera.main.transform.position, 0.4f);
 		isCollided = false;
 		// Jump height is four times the charged fuel; a full meter of 1 sets the target 4 units

@@ -40,15 +40,21 @@ public class Player : MonoBehaviour {
 			// Position is set directly each physics step while dragging.
 			transform.position = new Vector3(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y, 0);
 			
-			// Beyond 4 units from the parent, breakForce 0 breaks the spring, the body drops at 5
-			// units/s, and dragging ends.
+			// Beyond 4 units from the parent the rope breaks.
 			if(Vector2.Distance(transform.position, transform.parent.position) > 4)
 			{
-				SpringJoint2D jong = GetComponent<SpringJoint2D>();
-				jong.breakForce = 0;
-				rig.velocity = -Vector2.up * 5;
-				isDragging = false;
+				Push();
 			}
 		}
+	}
+
+	// The mountain knocks the body off its rope: breakForce 0 breaks the spring, the body drops at
+	// 5 units/s, and dragging ends.
+	void Push()
+	{
+		SpringJoint2D jong = GetComponent<SpringJoint2D>();
+		jong.breakForce = 0;
+		rig.velocity = -Vector2.up * 5;
+		isDragging = false;
 	}
 }

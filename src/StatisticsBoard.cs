@@ -16,8 +16,8 @@ public class StatisticsBoard : MonoBehaviour {
 			jumps.text = "Jumps: " + PlayerPrefs.GetInt("JumpsCount").ToString();
 			deaths.text = "Deaths: " + PlayerPrefs.GetInt("DeathsCount").ToString();
 			// Heights show one decimal: 12.34 becomes "12.3".
-			highestClimb.text = "Highest Climb: " + PlayerPrefs.GetFloat("HighestClimb").ToString("0.0") + "м";
-			totalClimb.text = "Total Climb: " + PlayerPrefs.GetFloat("TotalClimb").ToString("0.0") + "м";
+			highestClimb.text = "Highest Climb: " + PlayerPrefs.GetFloat("HighestClimb").ToString("0.0") + "m";
+			totalClimb.text = "Total Climb: " + PlayerPrefs.GetFloat("TotalClimb").ToString("0.0") + "m";
 		}else if(Application.systemLanguage == SystemLanguage.Russian)
 		{
             
