@@ -164,7 +164,9 @@ public static class Scenes {
 		move.pickaxePrefab = Make("FlyingPickaxe", 0, 0, prefabs);
 		move.pickaxePrefab.AddComponent<Rigidbody2D>();
 		move.score = Make("BestHeight", 0, 0, prefabs);
+		move.score.AddComponent<SpriteRenderer>();
 		move.deathSign = Make("DeathSign", 0, 0, prefabs);
+		move.deathSign.AddComponent<SpriteRenderer>();
 		move.scr = Make("AddScore").AddComponent<AddScore>();
 		move.canvas = Make("RespawnCanvas");
 		move.txt = Label("Countdown", move.canvas);

@@ -40,4 +40,6 @@ public abstract class Start : IDisposable {
 	protected static string Scene => SceneManager.GetActiveScene().name;
 	protected static GameObject Find(string name) => GameObject.Find(name);
 	protected static string Text(string name) => Find(name).GetComponent<Text>().text;
+	protected static float Y(string name) => Find(name).transform.position.y;
+	protected int Count(string line) => Printed.Split(line).Length - 1;
 }
