@@ -43,7 +43,7 @@ public class ClimbTests : Start {
 		Assert.Null(Find("Meter"));
 		Play(null, "wait 1.2");
 		Assert.NotNull(Find("Meter"));
-		Assert.True(Y("Climber") > 2);
+		Assert.InRange(Y("Climber") - 4 * fills.Last().Item1, -0.15f, 0.15f);
 		Assert.Equal(Y("Climber"), PlayerPrefs.GetFloat("HighScore"));
 		Assert.InRange(Y("DangerLine") - line, 1.5f, 3.6f);
 		Application.systemLanguage = SystemLanguage.Russian;
@@ -77,10 +77,14 @@ public class ClimbTests : Start {
 		Assert.Equal(("Respawn? 3", Color.yellow), (Text("Countdown"), Find("Countdown").GetComponent<Text>().color));
 		Play(null, "wait 2");
 		Assert.Equal(("Respawn? 1", Color.red), (Text("Countdown"), Find("Countdown").GetComponent<Text>().color));
+		// The body has fallen by the time the video ends.
+		Find("Climber").transform.position = new Vector3(0, -5, 0);
+		Find("Climber").GetComponent<Rigidbody2D>().velocity = new Vector2(0, -5);
 		Play(null, "click ShowAdButton ShowAd", "wait 2.1");
 		Assert.Null(Find("RespawnCanvas"));
 		Assert.NotNull(Find("Meter"));
 		Assert.Equal(PlayerPrefs.GetFloat("TempClimb"), Y("Climber"));
+		Assert.True(Y("Climber") > 0);
 		Assert.Equal(1, Count("Scene loaded"));
 		// A second death in the run: no offer, and the reload comes after 2.5 s.
 		Play(null, "tap", "wait 1.1");
@@ -130,6 +134,7 @@ public class ClimbTests : Start {
 
 	[Fact]
 	public void StatsShowThisRunsJumpsAndBestHeight() {
+		PlayerPrefs.SetInt("JumpsCount", 5);
 		Play("MainScene", "wait 1", "tap", "wait 0.4", "tap", "wait 1.1", "click StatsButton SetStats");
 		Assert.Equal("Jumps: 2", Text("RunJumps"));
 		Assert.Equal("Highest climb: " + PlayerPrefs.GetFloat("TempClimb").ToString("0.0") + "m", Text("RunClimb"));

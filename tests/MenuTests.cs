@@ -17,6 +17,9 @@ public class MenuTests : Start {
 		Assert.False(Appodeal.locationPermissionCheck);
 		Play(null, "key Escape");
 		Assert.True(quit);
+		quit = false;
+		Play("MainScene", "key Escape");
+		Assert.True(quit);
 	}
 
 	[Fact]
@@ -87,5 +90,6 @@ public class MenuTests : Start {
 		Play("MainScene", "tap", "wait 7.1");
 		Assert.True(PlayerPrefs.GetFloat("HighestClimb") > 0);
 		Assert.Empty(PlayGamesPlatform.leaderboards);
+		Assert.Equal(1, Count("Update Score"));
 	}
 }
