@@ -33,7 +33,7 @@ public class ClimbTests : Start {
 		float line = Y("DangerLine");
 		Assert.InRange(line, -3f, -1f);
 		var fills = Enumerable.Range(0, 70).Select(_ => { Play(null, "wait 0.02"); return (Fill(), Find("Fuel").GetComponent<Image>().color); }).ToList();
-		var full = fills.First(f => f.Item1 == fills.Max(m => m.Item1));
+		var full = fills.MaxBy(f => f.Item1);
 		Assert.InRange(full.Item1, 0.99f, 1.05f);
 		Assert.True(full.color.r > full.color.g && fills[0].color.g > fills[0].color.r);
 		Assert.True(fills.Last().Item1 < full.Item1);
