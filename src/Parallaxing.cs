@@ -16,7 +16,7 @@ public class Parallaxing : MonoBehaviour {
 		}
 		if(bgTransition < 1)
 		{
-			bg.position = Vector3.Lerp(new Vector3(trees.position.x, 0.123f, trees.position.z), new Vector3(trees.position.x, 15, trees.position.z), bgTransition);
+			bg.position = Vector3.Lerp(new Vector3(bg.position.x, 0.123f, bg.position.z), new Vector3(bg.position.x, 15, bg.position.z), bgTransition);
 		}
 		// At camera y 3.78 t is 0; trees reach 1 at 14.78, background at 19.78.
 		treeTransition = (Camera.main.transform.position.y - 3.78f)/11;

@@ -122,8 +122,11 @@ public class ClimbTests : Start {
 	[Fact]
 	public void CameraFollowsTheClimberUpOnlyAndLayersMove() {
 		Screen.fullScreen = false;
-		Play("MainScene", "wait 1", "tap", "wait 2");
+		Play("MainScene");
+		Find("Background").transform.position = new Vector3(3, 0, 1);
+		Play(null, "wait 1", "tap", "wait 2");
 		Assert.Equal((720, 1280, true), (Screen.width, Screen.height, Screen.fullScreen));
+		Assert.Equal((3f, 1f), (Find("Background").transform.position.x, Find("Background").transform.position.z));
 		float cam = Y("Main Camera");
 		Assert.Equal(Y("Climber") + 2, cam, 1);
 		Assert.True(Y("Trees") > 0.2f && Y("Background") > 0.2f);
