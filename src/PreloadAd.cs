@@ -10,7 +10,7 @@ public class PreloadAd : MonoBehaviour {
         // Disable yandex network
         Appodeal.disableLocationPermissionCheck();
         Appodeal.disableNetwork("yandex");
-		Appodeal.initialize(appKey, 128);
+		Appodeal.initialize(appKey, Appodeal.REWARDED_VIDEO);
 	}
 	
 	// Update is called once per frame
