@@ -15,6 +15,6 @@ public class AddScore : GPGDemo
     /// </summary>
     public void InstertScore(float score)
     {
-        OnAddScoreToLeaderBorad("YOUR_LEADERBOARD_ID", (int)(score * 10f));
+        OnAddScoreToLeaderBorad(GPGSIds.leaderboard_leaderboard, (int)(score * 10f));
     }
 }
