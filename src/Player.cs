@@ -52,8 +52,8 @@ public class Player : MonoBehaviour {
 	// 5 units/s, and dragging ends.
 	void Push()
 	{
-		SpringJoint2D jong = GetComponent<SpringJoint2D>();
-		jong.breakForce = 0;
+		SpringJoint2D joint = GetComponent<SpringJoint2D>();
+		joint.breakForce = 0;
 		rig.velocity = -Vector2.up * 5;
 		isDragging = false;
 	}
