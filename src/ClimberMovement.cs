@@ -14,15 +14,15 @@ public class ClimberMovement : MonoBehaviour, IRewardedVideoAdListener										
 	public string[] stringsEN;
 	public SpriteRenderer pickaxeSprite;
 	public LayerMask masks;   
-	/// <summary>
-	/// Fuel filling adds 0.015 plus time since load over 3000 each physics step, so the meter fills
-	/// faster as a level runs on.
-	/// </summary>
 	float ySize = 5.5f;
 	Animator anim;
 	public Transform arm;
 	public Text bubble;
 	public GameObject redLine;
+	/// <summary>
+	/// Fuel filling adds 0.015 plus time since load over 3000 each physics step, so the meter fills
+	/// faster as a level runs on.
+	/// </summary>
 	private float fuel;																											// Текущее топливо для перемещения
 	public float clamp;
 	public Vector3 targetPos;
